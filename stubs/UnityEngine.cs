@@ -88,7 +88,7 @@ namespace UnityEngine
         }
 
         /// <summary>Runs the action at the end of the current frame (or of the next, between frames).</summary>
-        public static void AtEndOfFrame(Action action) => endOfFrame.Add(action);
+        internal static void AtEndOfFrame(Action action) => endOfFrame.Add(action);
 
         internal static void Destroy(GameObject o) => destroyed.Add(o);
 
@@ -263,11 +263,7 @@ namespace UnityEngine
         Transform parentTransform;
         readonly List<Transform> children = new List<Transform>();
 
-        public Transform parent
-        {
-            get => parentTransform;
-            set => SetParent(value);
-        }
+        public Transform parent => parentTransform;
 
         public int childCount => children.Count;
 
