@@ -20,10 +20,10 @@ public class FbHolder : MonoBehaviour
 	{
 		// Both buttons stay hidden until SetInit runs, and it shows the login button only when no
 		// session exists.
-		FB.Init (SetInit, OnHideUnity);
 		profilePic.gameObject.SetActive (false);
 		loginBtn.SetActive (false);
 		logoutBtn.SetActive (false);
+		FB.Init (SetInit, OnHideUnity);
 	}
 	void SetInit()
 	{
@@ -53,7 +53,7 @@ public class FbHolder : MonoBehaviour
 	public void FbLogin()
 	{
 		if (!FB.IsLoggedIn) {
-			List<string> perms = new List<string> (){ "email,public_profile, user_friends, publish_actions" };
+			List<string> perms = new List<string> (){ "email", "public_profile", "user_friends", "publish_actions" };
 			FB.LogInWithReadPermissions (perms, this.AuthCallBack);
 		} else {
 			Debug.Log ("Dukche Touch");
@@ -123,6 +123,10 @@ public class FbHolder : MonoBehaviour
 	void ScoresCallBack(IResult result)
 	{
 		Debug.Log (result.RawResult);
+		if (result.Error != null) {
+			Debug.Log (result.Error);
+			return;
+		}
 		JSONNode node = JSON.Parse (result.RawResult);
 
 		// Old entries are cleared first, so each query replaces the list instead of appending to
@@ -148,9 +152,11 @@ public class FbHolder : MonoBehaviour
 
 			string userIDD = (string)node["data"][i]["user"]["id"];
 			// The picture request is asynchronous. The lambda keeps this iteration's
-			// frndProfilePic, so each avatar lands in its own row.
+			// frndProfilePic, so each avatar lands in its own row. A failed picture, or a row that a
+			// newer query has destroyed, is passed over.
 			FB.API("/"+userIDD+"/picture?type=square&height=128&width=128",HttpMethod.GET, res => {
-				frndProfilePic.sprite = Sprite.Create (res.Texture, new Rect (0, 0, 128f, 128f), new Vector2 ());
+				if (res.Texture != null && frndProfilePic != null)
+					frndProfilePic.sprite = Sprite.Create (res.Texture, new Rect (0, 0, 128f, 128f), new Vector2 ());
 			});
 
 			//MAIN WORKER

@@ -116,8 +116,8 @@ public class GameManager : MonoBehaviour
     public void Reset()
     {   		
 		if( showADSCount == 3 ){
-			AppodealAds.Unity.Api.Appodeal.isLoaded(1);
-			AppodealAds.Unity.Api.Appodeal.show(1);
+			if (AppodealAds.Unity.Api.Appodeal.isLoaded(1))
+				AppodealAds.Unity.Api.Appodeal.show(1);
 			showADSCount = 0;
 		}
 		

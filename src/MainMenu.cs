@@ -110,9 +110,8 @@ public class MainMenu : MonoBehaviour
         // The score is submitted before the list is requested, so the player's latest best can
         // appear in it.
         fbHolder.setScore();
-        // A hidden login button means SetInit found a session or has not run yet. FbLogin then
-        // refreshes the name, picture and scores.
-        if (!fbHolder.loginBtn.activeSelf)
+        // When signed in, FbLogin refreshes the name, picture and scores.
+        if (Facebook.Unity.FB.IsLoggedIn)
         {
             fbHolder.logoutBtn.SetActive(true);
             fbHolder.FbLogin();

@@ -56,13 +56,15 @@ public class ScoreManager : MonoBehaviour
         }
         if (scoreCount > hiScoreCount)
         {
-            // Copy the old best before overwriting it; swapping these two lines would make
-            // storeScore equal the new score.
-            storeScore = hiScoreCount;
+            // storeScore keeps the best that stood before this run passed it.
             hiScoreCount = scoreCount;
 
             PlayerPrefs.SetFloat("HighScore", hiScoreCount);
             PlayerPrefs.SetFloat("StoreHighScore", storeScore);
+        }
+        else
+        {
+            storeScore = hiScoreCount;
         }
         scoreText.text = "" + Mathf.Round(scoreCount);
         hiScoreText.text = "HIGH SCORE: " + Mathf.Round(hiScoreCount);

@@ -341,8 +341,8 @@ public class ShopHandler : MonoBehaviour
         if(gameDiamonds >= costScoreDiaUpgrade)
         {
             gameDiamonds = gameDiamonds - costScoreDiaUpgrade;
-            // Doubling rather than adding: 5, 10, 20, 40 over the three buys.
-            scorePerSec = scorePerSec * 2;
+            // Each buy adds the base 5, so 5 becomes 10, 15, 20: the X2 to X4 of the labels.
+            scorePerSec = scorePerSec + 5;
             costScoreDiaUpgrade = costScoreDiaUpgrade + 100;
             upgradeSound.Play();
         }

@@ -50,6 +50,9 @@ namespace Facebook.Unity
 
         public static bool IsLoggedIn { get; private set; }
 
+        /// <summary>The permission names that the last sign-in asked for.</summary>
+        public static IEnumerable<string> Permissions { get; private set; }
+
         /// <summary>Calls onInitComplete at the end of the frame, as the SDK answers later.</summary>
         public static void Init(InitDelegate onInitComplete, HideUnityDelegate onHideUnity)
         {
@@ -61,6 +64,7 @@ namespace Facebook.Unity
         public static void LogInWithReadPermissions(IEnumerable<string> permissions, FacebookDelegate<ILoginResult> callback)
         {
             onHideUnity?.Invoke(false);
+            Permissions = permissions;
             IsLoggedIn = true;
             onHideUnity?.Invoke(true);
             callback(new Result());

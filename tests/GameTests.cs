@@ -46,7 +46,7 @@ public class GameTests : SceneTest
         Assert.Equal(" 5", TextOf("CoinCount"));
         Assert.Equal(" 1", TextOf("DiamondCount"));
         Assert.Equal(20f, PlayerPrefs.GetFloat("HighScore"), 1);
-        Assert.Equal(19.8f, PlayerPrefs.GetFloat("StoreHighScore"), 1);
+        Assert.Equal(5f, PlayerPrefs.GetFloat("StoreHighScore"));
         Assert.Equal(5, PlayerPrefs.GetInt("Coins"));
         Assert.Equal(1, PlayerPrefs.GetInt("Diamond"));
     }

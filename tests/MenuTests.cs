@@ -307,6 +307,7 @@ public class MenuTests : SceneTest
         Load(Scenes.MenuLevel);
         Time.timeScale = 0.5f;
         Find<FbHolder>().FbLogin();
+        Assert.Contains("user_friends", FB.Permissions);
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal("Hello " + FB.UserFirstName, TextOf("UserName"));
         Assert.True(Shown("ProfilePicture"));
