@@ -145,16 +145,16 @@ public class FbHolder : MonoBehaviour
 			Text user_Name = go.transform.Find ("FrndName").GetComponent<Text> ();
 			Text user_Score = go.transform.Find ("FrndScore").GetComponent<Text> ();
 			Image frndProfilePic = go.transform.Find ("FriendAvatar").GetComponent<Image> ();
-			Image AchievementType = go.transform.Find ("AchievementAvatar").GetComponent<Image> ();
+			Image achievementAvatar = go.transform.Find ("AchievementAvatar").GetComponent<Image> ();
 
 			user_Name.text = (string)node["data"][i]["user"]["name"];
 			user_Score.text = (string)node["data"][i]["score"];
 
-			string userIDD = (string)node["data"][i]["user"]["id"];
+			string userId = (string)node["data"][i]["user"]["id"];
 			// The picture request is asynchronous. The lambda keeps this iteration's
 			// frndProfilePic, so each avatar lands in its own row. A failed picture, or a row that a
 			// newer query has destroyed, is passed over.
-			FB.API("/"+userIDD+"/picture?type=square&height=128&width=128",HttpMethod.GET, res => {
+			FB.API("/"+userId+"/picture?type=square&height=128&width=128",HttpMethod.GET, res => {
 				if (res.Texture != null && frndProfilePic != null)
 					frndProfilePic.sprite = Sprite.Create (res.Texture, new Rect (0, 0, 128f, 128f), new Vector2 ());
 			});
@@ -163,11 +163,11 @@ public class FbHolder : MonoBehaviour
 			go.transform.SetParent(scrollContainPanel.transform,false);
 
 			//MANAGING GRID CELL SIZE DINAMICALLY
-			float witdh = scrollContainPanel.gameObject.GetComponent<RectTransform>().rect.width;
+			float width = scrollContainPanel.gameObject.GetComponent<RectTransform>().rect.width;
 			float height = scrollContainPanel.transform.parent.gameObject.GetComponent<RectTransform>().rect.height;
 			// A 400 wide container under a 900 tall parent gives 380 x 300 cells, so three rows
 			// fill the view. Every pass sets the same value.
-			Vector2 newCellSize = new Vector2 (witdh-20, height/3);
+			Vector2 newCellSize = new Vector2 (width-20, height/3);
 			scrollContainPanel.GetComponent<GridLayoutGroup>().cellSize = newCellSize;
 		}
 	}
