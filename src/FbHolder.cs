@@ -147,10 +147,10 @@ public class FbHolder : MonoBehaviour
 			Image frndProfilePic = go.transform.Find ("FriendAvatar").GetComponent<Image> ();
 			Image achievementAvatar = go.transform.Find ("AchievementAvatar").GetComponent<Image> ();
 
-			user_Name.text = (string)node["data"][i]["user"]["name"];
-			user_Score.text = (string)node["data"][i]["score"];
+			user_Name.text = node["data"][i]["user"]["name"];
+			user_Score.text = node["data"][i]["score"];
 
-			string userId = (string)node["data"][i]["user"]["id"];
+			string userId = node["data"][i]["user"]["id"];
 			// The picture request is asynchronous. The lambda keeps this iteration's
 			// frndProfilePic, so each avatar lands in its own row. A failed picture, or a row that a
 			// newer query has destroyed, is passed over.
